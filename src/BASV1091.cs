@@ -7,8 +7,6 @@ using System.Xml.Schema;
 using System.Timers;
 using System.Net.Mail;
 using System.Net.Mime;
-using jp.co.calbetor.common.@base;
-using jp.co.calbetor.common.window;
 
 namespace torrelio
 {
