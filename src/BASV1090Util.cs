@@ -116,6 +116,7 @@ namespace torrelio
             if (f != null)
             {
                 f.SelectMode = false;
+                f.ShowDialog();
             }
         }
 

@@ -69,8 +69,12 @@ namespace torrelio
             Button button = getControl(name) as Button;
             if (button != null && button.Visible && button.Enabled)
             {
-                // 入力中の項目を確定(検証)してから、ボタンを押したのと同じ処理を行う
-                Validate();
+                // 入力中の項目を確定してから、ボタンを押したのと同じ処理を行う
+                BaseTextBox field = ActiveControl as BaseTextBox;
+                if (field != null)
+                {
+                    field.validateValue();
+                }
                 button.PerformClick();
                 e.Handled = true;
             }

@@ -338,7 +338,7 @@ namespace torrelio
         {
             BaseGrid grid = (BaseGrid)thisForm.getControl(gridName);
             int first = grid.Rows.Add(count) - count + 1;
-            grid.CurrentCell = grid.Rows[first].Cells[grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index];
+            grid.CurrentCell = grid.Rows[first].Cells[grid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index];
         }
 
         /// <summary>
