@@ -72,9 +72,9 @@ public class StartTests
         {
             using (BASV1091 form = Ui.open<BASV1091>())
             {
-                Assert.StartsWith(list + " |", Ui.shown(Ui.grid(form)));
-                Assert.StartsWith(list2 + " |", Ui.shown(Ui.grid(form, "grdList2")));
-                Assert.Equal(label2, ((BaseLabel)form.getControl("grdLabel2")).Value);
+                Assert.Equal(list, Ui.columns(Ui.grid(form)));
+                Assert.Equal(list2, Ui.columns(Ui.grid(form, "grdList2")));
+                Assert.Equal(label2, Ui.value(form, "grdLabel2"));
             }
         }
         finally
@@ -89,7 +89,7 @@ public class StartTests
         using (BASV1092 form = Ui.open<BASV1092>())
         {
             Ui.press(form, Keys.F5 | Keys.Shift);
-            Assert.Equal("2", ((BaseLabel)form.getControl("lbl_listCount")).Value);
+            Assert.Equal("2", Ui.value(form, "lbl_listCount"));
 
             Ui.grid(form).Rows[1].Cells["han_cd"].Value = "02";
             form.getControl("btnF01").Visible = false;
@@ -104,9 +104,9 @@ public class StartTests
         string shown = null;
         Ui.answering(dialog =>
         {
-            shown = dialog.Text + " " + Ui.shown(Ui.grid((BaseForm)dialog));
+            shown = dialog.Text + ": " + Ui.rows(Ui.grid((BaseForm)dialog));
             dialog.Close();
         }, () => BASV1090Util.showModal("BASV1092", ""));
-        Assert.Equal("単位マスタ han_cd,han_name,sort_key | 01 個 1", shown);
+        Assert.Equal("単位マスタ: 01 個 1", shown);
     }
 }

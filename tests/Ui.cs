@@ -112,15 +112,25 @@ internal static class Ui
         return (BaseGrid)form.getControl(name);
     }
 
-    /// <summary>
-    /// The visible columns' names, and each visible row's cells in them joined by spaces.
-    /// </summary>
-    internal static string shown(BaseGrid grid)
+    internal static string columns(BaseGrid grid)
     {
-        List<DataGridViewColumn> columns = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList();
-        IEnumerable<string> rows = grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible && !r.IsNewRow)
-            .Select(r => string.Join(" ", columns.Select(c => Convert.ToString(r.Cells[c.Index].Value))));
-        return string.Join(",", columns.Select(c => c.Name)) + " | " + string.Join(", ", rows);
+        return string.Join(",", grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name));
+    }
+
+    /// <summary>
+    /// Each visible row (not the new-row line) as its non-empty visible cells joined by spaces.
+    /// </summary>
+    internal static string rows(BaseGrid grid)
+    {
+        return string.Join(", ", grid.Rows.Cast<DataGridViewRow>().Where(r => r.Visible && !r.IsNewRow)
+            .Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>()
+                .Where(c => c.OwningColumn.Visible && Convert.ToString(c.Value) != "").Select(c => c.Value))));
+    }
+
+    internal static string value(BaseForm form, string field)
+    {
+        Control control = form.getControl(field);
+        return control is BaseLabel ? ((BaseLabel)control).Value : ((BaseTextBox)control).Value;
     }
 
     /// <summary>
