@@ -183,11 +183,9 @@ namespace torrelio
 
         protected override void OnRowStateChanged(int rowIndex, DataGridViewRowStateChangedEventArgs e)
         {
+            // 行の表示・非表示(行削除)で件数が変わる(Mono は表示の変化を StateChanged = None で知らせる)
             base.OnRowStateChanged(rowIndex, e);
-            if (e.StateChanged == DataGridViewElementStates.Visible)
-            {
-                showCount();
-            }
+            showCount();
         }
 
         /// <summary>
