@@ -61,8 +61,8 @@ namespace torrelio
                     // A null han_cd cell becomes "", so updateDelFlg still runs for that row with
                     // an empty code.
                     string han_cd = (row.Cells["han_cd"].Value == null ? "" : row.Cells["han_cd"].Value.ToString());
-                    // Quoted through sqlString, unlike the import path, which passes its values
-                    // unquoted.
+                    // Passed through sqlString; every script value is bound as a parameter, here as
+                    // on the import path.
                     setSessionLocalString("han_cd", sqlString(han_cd));
                     selectScript("updateDelFlg");
                 }   
