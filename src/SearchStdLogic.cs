@@ -332,13 +332,14 @@ namespace torrelio
 
         #region 行の追加・削除・登録
         /// <summary>
-        /// 空の行を count 行追加し、先頭の追加行にカーソルを置きます。
+        /// 空の行を count 行追加し、先頭の追加行にカーソルを置いて、そこから入力できるようにします。
         /// </summary>
         public void insertRow(string gridName, int count)
         {
             BaseGrid grid = (BaseGrid)thisForm.getControl(gridName);
             int first = grid.Rows.Add(count) - count + 1;
             grid.CurrentCell = grid.Rows[first].Cells[grid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index];
+            grid.Focus();
         }
 
         /// <summary>
