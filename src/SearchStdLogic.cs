@@ -168,6 +168,8 @@ namespace torrelio
             {
                 BaseGrid grid = getGrid(gridView);
                 ArrayList rows = selectScriptList("load_" + grid.Name);
+                string[] keys = grid.KeyChangeableMode ? new string[0] : gridView.Elements("column")
+                    .Where(c => c.Attribute("key") != null).Select(c => (string)c.Attribute("name")).ToArray();
                 grid.Rows.Clear();
                 foreach (Hashtable values in rows)
                 {
@@ -181,9 +183,9 @@ namespace torrelio
                     }
                     row.Cells[grid.SeqFlgId].Value = row.Index + 1;
                     row.Cells[grid.RecFlgId].Value = "0";
-                    foreach (XElement key in gridView.Elements("column").Where(c => c.Attribute("key") != null && !grid.KeyChangeableMode))
+                    foreach (string key in keys)
                     {
-                        DataGridViewCell cell = row.Cells[(string)key.Attribute("name")];
+                        DataGridViewCell cell = row.Cells[key];
                         cell.ReadOnly = true;
                         cell.Style.BackColor = grid.LockBackColor;
                     }
