@@ -58,26 +58,35 @@ namespace torrelio
             MessageUtil.showMessage("HMSVCOMN_99", ex.Message);
         }
 
-        protected override void OnKeyDown(KeyEventArgs e)
+        /// <summary>
+        /// フォーカスがどこにあっても(一覧のセルの編集中も)、ファンクションキーでボタンを押します。
+        /// </summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            base.OnKeyDown(e);
-            if (e.KeyCode < Keys.F1 || e.KeyCode > Keys.F12)
+            Keys key = keyData & Keys.KeyCode;
+            if (key >= Keys.F1 && key <= Keys.F12)
             {
-                return;
-            }
-            string name = (e.Shift ? "btnSF" : "btnF") + (e.KeyCode - Keys.F1 + 1).ToString("00");
-            Button button = getControl(name) as Button;
-            if (button != null && button.Visible && button.Enabled)
-            {
-                // 入力中の項目を確定してから、ボタンを押したのと同じ処理を行う
-                BaseTextBox field = ActiveControl as BaseTextBox;
-                if (field != null)
+                string name = ((keyData & Keys.Shift) != 0 ? "btnSF" : "btnF") + (key - Keys.F1 + 1).ToString("00");
+                Button button = getControl(name) as Button;
+                if (button != null && button.Visible && button.Enabled)
                 {
-                    field.validateValue();
+                    // 入力中の項目・セルを確定してから、ボタンを押したのと同じ処理を行う
+                    Control focused = FromChildHandle(msg.HWnd);
+                    BaseTextBox field = focused as BaseTextBox;
+                    if (field != null)
+                    {
+                        field.validateValue();
+                    }
+                    IDataGridViewEditingControl cell = focused as IDataGridViewEditingControl;
+                    if (cell != null)
+                    {
+                        cell.EditingControlDataGridView.EndEdit();
+                    }
+                    button.PerformClick();
+                    return true;
                 }
-                button.PerformClick();
-                e.Handled = true;
             }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
     }
 

@@ -74,7 +74,7 @@ public class SearchTests
             // F3 lists the codes of the field that has the focus
             form.getControl("btnF03").Visible = true;
             form.ActiveControl = form.getControl("mst_kbn");
-            Assert.Single(Ui.answering(Ui.reply(DialogResult.Cancel), () => Ui.press(form, Keys.F3)));
+            Assert.Single(Ui.answering(Ui.reply(DialogResult.Cancel), () => Ui.press(form.ActiveControl, Keys.F3)));
             Assert.Equal("44", Ui.value(form, "mst_kbn"));
             Assert.Equal("01 個 1, 02 箱 2", Ui.rows(Ui.grid(form)));
         }

@@ -91,10 +91,19 @@ public class StartTests
             Ui.press(form, Keys.F5 | Keys.Shift);
             Assert.Equal("2", Ui.value(form, "lbl_listCount"));
 
-            Ui.grid(form).Rows[1].Cells["han_cd"].Value = "02";
+            BaseGrid grid = Ui.grid(form);
+            grid.Rows[1].Cells["han_cd"].Value = "02";
             form.getControl("btnF01").Visible = false;
             Ui.press(form, Keys.F1);
             Assert.Equal("01 個 1 0", Db.rows("44"));
+
+            // F1 while a cell is being edited saves what is typed there
+            form.getControl("btnF01").Visible = true;
+            grid.CurrentCell = grid.Rows[0].Cells["han_name"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "入力中";
+            Assert.Equal(new[] { "HMSVCOMN_01" }, Ui.answering(Ui.reply(DialogResult.OK), () => Ui.press(grid.EditingControl, Keys.F1)));
+            Assert.Equal("01 入力中 1 0 user01, 02 0 user01", Db.rows("44"));
         }
     }
 

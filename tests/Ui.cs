@@ -83,12 +83,14 @@ internal static class Ui
     }
 
     /// <summary>
-    /// A key pressed on the form, as its KeyPreview receives it (Shift+F5 is Keys.F5 | Keys.Shift).
+    /// A key pressed while the control has the focus, as the keyboard delivers it: to the control's
+    /// ProcessCmdKey, which hands it up to its form (Shift+F5 is Keys.F5 | Keys.Shift).
     /// </summary>
-    internal static void press(Form form, Keys keys)
+    internal static void press(Control focused, Keys keys)
     {
-        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(form, new object[] { new KeyEventArgs(keys) });
+        Message key = Message.Create(focused.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)(keys & Keys.KeyCode), IntPtr.Zero);
+        typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(focused, new object[] { key, keys });
     }
 
     /// <summary>
