@@ -345,16 +345,24 @@ namespace torrelio
         }
 
         /// <summary>
-        /// 選択した行を隠します。隠した行は登録時に削除されます。
+        /// 選択した行を削除します。読み込んだ行は隠し、登録時に削除済みにします。追加した行は一覧から除きます。
         /// </summary>
         public void deleteSelectedRow(string gridName)
         {
             BaseGrid grid = (BaseGrid)thisForm.getControl(gridName);
-            foreach (DataGridViewCell cell in new ArrayList(grid.SelectedCells))
+            foreach (DataGridViewRow row in grid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.OwningRow).Distinct().ToList())
             {
-                if (!cell.OwningRow.IsNewRow)
+                if (row.IsNewRow)
                 {
-                    cell.OwningRow.Visible = false;
+                    continue;
+                }
+                if ("0".Equals(row.Cells[grid.RecFlgId].Value))
+                {
+                    row.Visible = false;
+                }
+                else
+                {
+                    grid.Rows.Remove(row);
                 }
             }
         }

@@ -58,6 +58,9 @@ public class RegistTests
             Assert.False(grid.CurrentRow.Cells["han_cd"].ReadOnly);
             grid.Rows[0].Cells["han_name"].Value = "変更";
             delete(form, 1);
+            // an added row deleted before F1 is dropped, and leaves the stored K3 as it is
+            newRow(form, "K3", "誤り", "6");
+            delete(form, 5);
             Assert.Equal("4", Ui.value(form, "lbl_listCount"));
 
             Assert.Equal(new[] { "HMSVCOMN_01" }, Ui.answering(Ui.reply(DialogResult.OK), () => Ui.click(form, "btnF01")));
@@ -67,6 +70,12 @@ public class RegistTests
         using (BaseForm form = show(id, kbn))
         {
             Assert.Equal("K1 変更 1, K3 旧3 3, N1 新1 4, N2 新2 5", Ui.rows(Ui.grid(form)));
+
+            // the deleted code can be added again
+            newRow(form, "K2'", "再2", "2");
+            Assert.Equal(new[] { "HMSVCOMN_01" }, Ui.answering(Ui.reply(DialogResult.OK), () => Ui.click(form, "btnF01")));
+            Assert.Equal("K1 変更 1 0 user01, K2' 再2 2 0 user01, K3 旧3 3 0, N1 新1 4 0 user01, N2 新2 5 0 user01", Db.rows(kbn));
+            Assert.Equal("K1 変更 1, K2' 再2 2, K3 旧3 3, N1 新1 4, N2 新2 5", Ui.rows(Ui.grid(form)));
         }
     }
 
