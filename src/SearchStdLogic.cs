@@ -442,8 +442,8 @@ namespace torrelio
                 BaseGrid grid = getGrid(gridView);
                 foreach (DataGridViewRow row in grid.Rows)
                 {
-                    bool loaded = "0".Equals(row.Cells[grid.RecFlgId].Value);
-                    if (!row.IsNewRow && (row.Visible ? isAddedOrChanged(grid, row) : loaded))
+                    // 隠した行は、読み込んだ行を削除したもの
+                    if (!row.IsNewRow && (!row.Visible || isAddedOrChanged(grid, row)))
                     {
                         return MessageUtil.showMessage("HMSVCOMN_90") == DialogResult.Yes;
                     }
