@@ -54,6 +54,11 @@ namespace torrelio
             {
             }
 
+            // 画面の無いIDでは何も開かない
+            if (f == null)
+            {
+                return;
+            }
 
             //以下、引数設定
 

@@ -47,6 +47,10 @@ public class StartTests
             start(ids[i], form => shown = Ui.grid(form).Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name).ToArray());
             Assert.Equal(expected[i], shown);
         }
+
+        // An id with no screen opens nothing and returns.
+        BASV1090Util.showAppLoop("BASV1094", "", "");
+        Assert.Empty(Application.OpenForms.OfType<BaseForm>());
     }
 
     [Fact]
