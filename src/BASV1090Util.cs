@@ -48,7 +48,7 @@ namespace torrelio
             else if ("basv1093".Equals(id))
             {
                 f = new BASV1093();
-                ((BaseSearchForm)f).SelectMode = false;
+                f.SelectMode = false;
             }
             else if ("basv1094".Equals(id))
             {
